@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+	// 性別
+	public enum Gender
+	{
+		/// <summary>
+		/// Unknown is 0, so an unset Gender field reads as Unknown.
+		/// </summary>
+		Unknown = 0,
+		Male = 1,
+		Female = 2,
+	}
+}

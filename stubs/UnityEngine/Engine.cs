@@ -239,6 +239,8 @@ namespace UnityEngine
 		internal static readonly List<(GameObject obj, float due)> destroys = new List<(GameObject, float)>();
 		static readonly List<Routine> routines = new List<Routine>();
 
+		// The objects that have no parent, in the order they were made.
+		public static List<GameObject> roots => objects.Where(o => o.transform.parent == null).ToList();
 		public static int frameCount { get; private set; }
 		public static float time => frameCount / 60f;
 
@@ -290,7 +292,7 @@ namespace UnityEngine
 				return false;
 			}
 			SceneManager.pending = null;
-			foreach (GameObject o in objects.Where(o => o.transform.parent == null && !o.kept).ToList())
+			foreach (GameObject o in roots.Where(o => !o.kept))
 			{
 				o.Remove();
 			}

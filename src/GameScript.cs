@@ -297,7 +297,7 @@ public class GameScript : MonoBehaviour {
     UnityEngine.Object.Destroy( sparkPt[2] );
 
     // Reward is bet × 2000, e.g. bet 3 gives 6,000, shown with "N0" separators.
-    long getCoin = StageScript.BetCoinGet() * 2000;
+    long getCoin = (long)StageScript.BetCoinGet() * 2000;
     StageScript.CoinTotalSet( getCoin );
     string coin = getCoin.ToString("N0");
     coinText.text = "Get\n" + coin;

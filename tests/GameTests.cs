@@ -201,3 +201,231 @@ public class RouletteTests : Play
 		Assert.Fail("no hit");
 	}
 }
+
+public class FlagTests : Play
+{
+	[Fact]
+	public void GodFlagIsUsedUpAMissReturnsToFlag1AndAHitGoesToGod()
+	{
+		Roulette();
+		bool hit = false, miss = false;
+		for (int spin = 0; spin < 40 && !(hit && miss); spin++)
+		{
+			StageScript.CoinTotalSet(100 - StageScript.CoinTotalGet());
+			StageScript.BannBuy(21);
+			StageScript.BannSelectSet(21);
+			Spin();
+			Assert.Equal(1, StageScript.BannStatusGet(21));
+			Assert.Equal(1, StageScript.BannSelectGet());
+			bool win = Sector(WheelAngle()) == StageScript.BANN_DATA.ADR1;
+			Do("wait 2.1");
+			if (win)
+			{
+				Assert.StartsWith("Scene: game", screen);
+				Host.Start();
+				Roulette();
+			}
+			else
+			{
+				Assert.True(Shows("Bann: Stripes/Bann/1"));
+				Settle();
+			}
+			hit |= win;
+			miss |= !win;
+		}
+		Assert.True(hit && miss);
+	}
+
+	[Fact]
+	public void SpecialFlagCountsDownAndReturnsToFlag1AtZero()
+	{
+		StageScript.BannSP_Set(2);
+		StageScript.BannSelectSet(22);
+		Roulette();
+		Assert.True(Shows("Bann: Stripes/Bann/22"));
+		Spin();
+		Settle();
+		Assert.Equal(1, StageScript.BannSP_Get());
+		Assert.Equal(22, StageScript.BannSelectGet());
+		Spin();
+		Settle();
+		Assert.Equal(0, StageScript.BannSP_Get());
+		Assert.Equal(1, StageScript.BannSelectGet());
+		Assert.True(Shows("Bann: Stripes/Bann/1"));
+	}
+}
+
+public class GodGameTests : Play
+{
+	[Fact]
+	public void GodLotteryGoesToTheGodGameWithoutTakingTheBet()
+	{
+		Roulette();
+		UnityEngine.Random.InitState(GodSeed());
+		Assert.StartsWith("Scene: game", Do("tap Start"));
+		Assert.True(Shows("Sounds: Audio/Freeze"));
+		Assert.Equal(100, StageScript.CoinTotalGet());
+		Assert.Equal(0, StageScript.RltCount_Get());
+	}
+
+	[Fact]
+	public void ClearingTheMiniGamePaysTheBetTimes2000()
+	{
+		StageScript.BackCompSet(3);
+		StageScript.CoinTotalSet(10000000 - 100);
+		Roulette();
+		Do("bet 7");
+		Assert.True(Shows("BetCoin: 10,000,000"));
+		UnityEngine.Random.InitState(GodSeed());
+		Do("tap Start");
+		Assert.StartsWith("no card 3", Do("hover 3"));
+		Do("wait 4.1");
+		Do("hover 3");
+		Do("hover 0");
+		Assert.DoesNotContain("Sounds:", screen);
+		Do("wait 0.3");
+		Assert.True(Shows("Music: Audio/GodBGM 0.8 playing"));
+		foreach (int card in new[] { 3, 0, 4, 1, 5 })
+		{
+			Do("hover " + card);
+		}
+		Assert.True(Shows("Sounds: Audio/Effect/Hanabi"));
+		Do("hover 2");
+		Assert.True(Shows("Sounds: Audio/Effect/God"));
+		Assert.False(Button("OK"));
+		Do("wait 1");
+		Assert.True(Shows("Coin: Get\\n20,000,000,000"));
+		Assert.True(Shows("Music: Audio/GodBGM 0 stopped"));
+		Assert.Equal(20010000000, StageScript.CoinTotalGet());
+		Assert.StartsWith("Scene: roulette", Do("tap OK"));
+	}
+}
+
+public class CollectionTests : Play
+{
+	[Fact]
+	public void CollectionListsFoundItemsAndEffects()
+	{
+		StageScript.CollFind(1);
+		StageScript.CollFind(1);
+		StageScript.EfctFind(2);
+		Roulette();
+		Do("tap Coll");
+		Assert.True(Shows("Info: 白鳥の羽\\n出現確率 3%\\n出現回数 2回"));
+		Assert.True(Shows("Item: Stripes/Collect/1"));
+		Assert.True(Shows("Info: ？？？"));
+		Assert.True(Shows("Item: Stripes/Collect/99"));
+		Assert.True(Shows("Comp: Complete : 1 / 35"));
+		Assert.False(Shows("Item: Stripes/Effect/2"));
+		Do("tap Menu2");
+		Assert.True(Shows("Info: 蛍火\\n 期待度 7%"));
+		Assert.True(Shows("Item: Stripes/Effect/2"));
+		Assert.True(Shows("Item: Stripes/Effect/99"));
+		Assert.True(Shows("Menu1: Stripes/Button/btn1_2"));
+		Assert.True(Shows("Menu2: Stripes/Button/btn1_1"));
+		Assert.False(Shows("Item: Stripes/Collect/1"));
+		Do("tap Menu1");
+		Assert.True(Shows("Menu1: Stripes/Button/btn1_1"));
+		Assert.True(Shows("Item: Stripes/Collect/1"));
+		Assert.StartsWith("Scene: roulette", Do("tap Back"));
+	}
+
+	[Fact]
+	public void BuyingSetsTheNextItemOnceAllIsComplete()
+	{
+		Roulette();
+		Do("tap Coll");
+		Do("buy 3");
+		Assert.DoesNotContain("Price:", screen);
+		StageScript.CollFind(3);
+		Arara();
+		Roulette();
+		Do("tap Coll");
+		Do("buy 3");
+		Assert.True(Shows("Info: 青い鳥の羽を購入しますか？\\n ※購入すると次回必ず出現します\\n\\n必要Coin"));
+		Assert.True(Shows("Price: 30,000,000,000,000"));
+		StageScript.CoinTotalSet(1000 - StageScript.CoinTotalGet());
+		Do("tap OK");
+		Assert.True(Shows("Info: Coinが足りません\\n\\n\\n必要Coin"));
+		Assert.Equal(1000, StageScript.CoinTotalGet());
+		StageScript.CoinTotalSet(30000000000000);
+		Do("tap OK");
+		Assert.Equal(1000, StageScript.CoinTotalGet());
+		Assert.Equal(3, StageScript.CollForce_Get());
+		Assert.DoesNotContain("Price:", screen);
+		Assert.True(Shows("Info: 次回確定"));
+		Do("buy 5");
+		Assert.DoesNotContain("Price:", screen);
+		Do("tap Back");
+		for (int spin = 0; spin < 10 && StageScript.CollForce_Get() != 0; spin++)
+		{
+			Spin();
+			Settle();
+		}
+		Assert.Equal(2, StageScript.CollStatusGet(3));
+	}
+}
+
+public class ProgressTests : Play
+{
+	[Fact]
+	public void BuyingUnlocksTheNextGradeAndAFinishedGroupCounts()
+	{
+		Assert.Equal(0, StageScript.BackBuy(13));
+		Assert.Equal(0, StageScript.WakuBuy(13));
+		Assert.Equal(0, StageScript.BannBuy(3));
+		for (int no = 12; no <= 15; no++)
+		{
+			Assert.Equal(no < 15 ? no + 1 : 0, StageScript.BackBuy(no));
+			Assert.Equal(no < 15 ? no + 1 : 0, StageScript.WakuBuy(no));
+			Assert.Equal(no < 15 ? no + 1 : 0, StageScript.HaneBuy(no));
+		}
+		Assert.Equal(0, StageScript.BackBuy(12));
+		Assert.Equal(3f * 5, StageScript.BackBonusGet());
+		Assert.Equal(0.5f * 5, StageScript.WakuBonusGet());
+		Assert.Equal(0.5f * 5, StageScript.HaneBonusGet());
+		Assert.Equal(1, StageScript.BackCompGet());
+		Assert.Equal(StageScript.CompBonusGet(), StageScript.WakuCompGet());
+		Assert.Equal(StageScript.CompBonusGet(), StageScript.HaneCompGet());
+		Assert.Equal(1, StageScript.BackStatusGet(21));
+		Assert.Equal(0, StageScript.BackStatusGet(22));
+		Assert.Equal(3, StageScript.BannBuy(2));
+		Assert.Equal(0, StageScript.BannBuy(21));
+		Host.Start();
+		Assert.Equal(new[] { 2, 1, 2 }, new[] { 2, 3, 21 }.Select(StageScript.BannStatusGet));
+		Assert.Equal(2, StageScript.HaneStatusGet(15));
+		Assert.Equal(3f * 5, StageScript.BackBonusGet());
+		Assert.False(StageScript.FullCompChk());
+	}
+
+	[Fact]
+	public void CoinTotalStaysInItsRangeAndSurvivesARestartAbove2To32()
+	{
+		StageScript.CoinTotalSet(-1000);
+		Assert.Equal(0, StageScript.CoinTotalGet());
+		StageScript.CoinTotalSet(0x190000000);
+		Host.Start();
+		Assert.Equal(0x190000000, StageScript.CoinTotalGet());
+		StageScript.CoinTotalSet(999999999999999999);
+		Host.Start();
+		Assert.Equal(999999999999999999, StageScript.CoinTotalGet());
+	}
+
+	[Fact]
+	public void AraraPresetOwnsEverythingOnce()
+	{
+		Arara();
+		Assert.Equal(1303068605359680, StageScript.CoinTotalGet());
+		Assert.Equal(375f, StageScript.BackBonusGet());
+		Assert.Equal(new[] { 6, 40, 40 }, new[] { StageScript.BackCompGet(), StageScript.WakuCompGet(), StageScript.HaneCompGet() });
+		Assert.Equal(2, StageScript.HaneStatusGet(85));
+		Assert.Equal(new[] { 2, 1, 2 }, new[] { 20, 21, 22 }.Select(StageScript.BannStatusGet));
+		Assert.Equal(77, StageScript.BannSP_Get());
+		Assert.Equal(1602, StageScript.RltCount_Get());
+		Assert.Equal(11, StageScript.BackSelectGet());
+		Assert.True(StageScript.FullCompChk());
+		StageScript.CoinTotalSet(5 - StageScript.CoinTotalGet());
+		Host.Start();
+		Assert.Equal(5, StageScript.CoinTotalGet());
+	}
+}

@@ -36,6 +36,14 @@ public abstract class Play
 		return screen.Split('\n').Single(l => l.StartsWith("Buttons:")).Split(' ').Contains(name);
 	}
 
+	// Relaunches with the saved Name ARARA, the preset that owns everything.
+	protected static void Arara()
+	{
+		File.AppendAllText(PlayerPrefs.path, "Name\tARARA\n");
+		PlayerPrefs.path = PlayerPrefs.path;
+		Host.Start();
+	}
+
 	// Past the splash to the roulette.
 	protected void Roulette()
 	{

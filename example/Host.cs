@@ -141,7 +141,7 @@ public static class Host
 		s.coinMaterial = new Material();
 	}
 
-	// Registers a scene; each build starts with no buttons, cards or templates of the last one.
+	// Registers a scene; each build starts with nothing of the last one.
 	static void Scene(string name, Action build)
 	{
 		SceneManager.scenes[name] = () => {
@@ -150,8 +150,7 @@ public static class Host
 			bet = null;
 			collect = null;
 			canvas = null;
-			templates = new GameObject("Templates");
-			templates.SetActive(false);
+			templates = null;
 			build();
 		};
 	}
@@ -183,6 +182,11 @@ public static class Host
 	// A template ("prefab") is kept under a hidden holder, only to be copied.
 	static GameObject Template(string name, params Type[] types)
 	{
+		if (templates == null)
+		{
+			templates = new GameObject("Templates");
+			templates.SetActive(false);
+		}
 		GameObject obj = new GameObject(name, types);
 		obj.transform.SetParent(templates.transform, false);
 		return obj;
@@ -208,7 +212,7 @@ public static class Host
 		string said = word.Length == 2 ? Command(word[0], word[1]) : null;
 		if (said == null)
 		{
-			said = "commands: tap NAME, buy N, bet N, hover N, wait S, quit";
+			said = "commands: tap NAME, buy N, bet N, hover N, wait S, quit\n";
 		}
 		return said + Screen();
 	}

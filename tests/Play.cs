@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the host afresh on its own empty PlayerPrefs file and a fixed seed.
-public abstract class Play
+public abstract class Play : IDisposable
 {
 	protected string screen;
 
@@ -19,6 +19,11 @@ public abstract class Play
 		StageScript.ComboCountSet(0);
 		UnityEngine.Random.InitState(1);
 		Host.Start();
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.path);
 	}
 
 	protected string Do(string command)

@@ -118,6 +118,7 @@ public class RouletteTests : Play
 		Do("wait 0.1");
 		Assert.True(Button("Stop"));
 		Settle();
+		Assert.True(Button("Start"));
 		StageScript.CoinTotalSet(499 - StageScript.CoinTotalGet());
 		Do("tap Start");
 		Assert.Equal(499, StageScript.CoinTotalGet());

@@ -81,7 +81,7 @@ public abstract class Play : IDisposable
 	{
 		Do("tap Start");
 		float last = -1;
-		while (WheelAngle() != last)
+		for (int frame = 0; frame < 1200 && WheelAngle() != last; frame++)
 		{
 			last = WheelAngle();
 			Do("wait 0.0167");

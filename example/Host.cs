@@ -44,8 +44,9 @@ public static class Host
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Scene("load", () => {
 			GameObject sound = new GameObject("Sound", typeof(AudioSource), typeof(AudioSource), typeof(SoundScript));
-			music = sound.GetComponents<AudioSource>()[0];
-			effects = sound.GetComponents<AudioSource>()[1];
+			AudioSource[] sources = sound.GetComponents<AudioSource>();
+			music = sources[0];
+			effects = sources[1];
 			Script<StageScript>("Stage");
 			Script<LoadScript>("Load");
 		});

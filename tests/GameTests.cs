@@ -89,9 +89,10 @@ public class RouletteTests : Play
 		Assert.Equal(0, StageScript.ComboCountGet());
 	}
 
-	// What RouletteOK credits for a hit, from StageScript's figures.
-	static long Payout(int bet, float angle, bool big, int combo)
+	// What RouletteOK credits for a hit, from StageScript's figures; a red bonus text marks the big hit.
+	static long Payout(int bet, float angle, int combo)
 	{
+		bool big = Find("Bonus").GetComponent<Text>().color.g == 0;
 		long getCoin = (long)bet * StageScript.BannDataGet(StageScript.BannSelectGet(), Sector(angle));
 		float coinB = StageScript.WakuBonusGet() + StageScript.WakuCompGet();
 		if (big)
@@ -133,8 +134,7 @@ public class RouletteTests : Play
 			Settle();
 			bool win = StageScript.BannDataGet(1, Sector(angle)) > 0;
 			Assert.Equal(win ? combo + 1 : 0, StageScript.ComboCountGet());
-			bool big = Find("Bonus").GetComponent<Text>().color.g == 0;
-			Assert.Equal(win ? Payout(500, angle, big, combo + 1) : 0, StageScript.CoinTotalGet());
+			Assert.Equal(win ? Payout(500, angle, combo + 1) : 0, StageScript.CoinTotalGet());
 			miss |= !win;
 			comboPaid |= win && combo >= 1;
 		}
@@ -192,7 +192,7 @@ public class RouletteTests : Play
 			Do("wait 0.3");
 			if (Find("GetEffect").activeSelf)
 			{
-				long pay = Payout(100, WheelAngle(), Find("Bonus").GetComponent<Text>().color.g == 0, StageScript.ComboCountGet());
+				long pay = Payout(100, WheelAngle(), StageScript.ComboCountGet());
 				Do("tap Menu");
 				Assert.Equal(pay, StageScript.CoinTotalGet());
 				return;

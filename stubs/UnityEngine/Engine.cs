@@ -154,7 +154,7 @@ namespace UnityEngine
 		// Runs the coroutine at once up to its first yield.
 		public void StartCoroutine(IEnumerator routine)
 		{
-			PlayerLoop.Step(new PlayerLoop.Routine { owner = this, body = routine }, true);
+			PlayerLoop.Run(this, routine);
 		}
 
 		// Start and Update are private in src/, found by name as Unity does.
@@ -227,7 +227,7 @@ namespace UnityEngine
 	// *host*: the player loop, in fixed frames of 1/60 s of game time.
 	public static class PlayerLoop
 	{
-		internal class Routine
+		class Routine
 		{
 			internal MonoBehaviour owner;
 			internal IEnumerator body;
@@ -277,7 +277,7 @@ namespace UnityEngine
 			{
 				if (frameCount >= r.frame && time >= r.wake)
 				{
-					Step(r, false);
+					Step(r);
 				}
 			}
 			foreach (var d in destroys.Where(d => d.due <= time).ToList())
@@ -310,12 +310,15 @@ namespace UnityEngine
 			return !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
 		}
 
-		internal static void Step(Routine r, bool first)
+		internal static void Run(MonoBehaviour owner, IEnumerator body)
 		{
-			if (first)
-			{
-				routines.Add(r);
-			}
+			Routine r = new Routine { owner = owner, body = body };
+			routines.Add(r);
+			Step(r);
+		}
+
+		static void Step(Routine r)
+		{
 			if (!Alive(r.owner) || !r.body.MoveNext())
 			{
 				routines.Remove(r);

@@ -1060,15 +1060,18 @@ public class RouletteScript : MonoBehaviour
     //シーン遷移前に、獲得中ならコイン枚数を変更する
     private void CoinCheck()
     {
-        // Banner states are set only after getCoinFinal is computed, so the credited amount is
-        // already complete.
-        if(bnsEff != BNS_EFF.NON)   //バナー演出中の場合
+        // The banner is shown only after getCoinFinal is computed and stays until RouletteOK
+        // credits it, so the credited amount is already complete.
+        if(getEffect.activeSelf)   //バナー演出中の場合
         {
             StageScript.CoinTotalSet(getCoinFinal);
+            // RouletteOK may still credit in this frame, before the scene switch; it then adds 0.
+            getCoinFinal = 0;
         }
-        else if(rltMode != RLT_MODE.NON)    //リーチ演出中の場合
+        else if((rltMode != RLT_MODE.NON) && ((speed > 0) || (win != 0)))    //リーチ演出中の場合
         {
-            // A spin is still running, so the bet deducted in Start_Click is given back.
+            // The wheel is still turning, or has stopped on a hit that is not yet paid, so the bet
+            // deducted in Start_Click is given back. A stopped miss keeps it.
             StageScript.CoinTotalSet(betCoin);
         }
     }

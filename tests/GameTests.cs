@@ -172,7 +172,7 @@ public class RouletteTests : Play
 	}
 
 	[Fact]
-	public void LeavingGivesTheBetBackMidSpinAndCreditsTheWinDuringTheBanner()
+	public void LeavingGivesTheBetBackMidSpinKeepsALossAndCreditsTheWholeWin()
 	{
 		Roulette();
 		Assert.StartsWith("Scene: menu", Do("tap Menu"));
@@ -184,22 +184,45 @@ public class RouletteTests : Play
 		Do("tap Start");
 		Assert.StartsWith("Scene: collect", Do("tap Coll"));
 		Assert.Equal(100, StageScript.CoinTotalGet());
-		Do("tap Back");
-		for (int spin = 0; spin < 10; spin++)
+		// Each seed's spin is played again from a fresh start, so it ends the same way.
+		void Replay(int seed)
 		{
+			Host.Start();
+			Roulette();
 			StageScript.CoinTotalSet(100 - StageScript.CoinTotalGet());
+			StageScript.ComboCountSet(0);
+			UnityEngine.Random.InitState(seed);
 			Spin();
-			Do("wait 0.3");
-			if (Find("GetEffect").activeSelf)
-			{
-				long pay = Payout(100, WheelAngle(), StageScript.ComboCountGet());
-				Do("tap Menu");
-				Assert.Equal(pay, StageScript.CoinTotalGet());
-				return;
-			}
-			Settle();
 		}
-		Assert.Fail("no hit");
+		bool miss = false, hit = false;
+		for (int seed = 1; seed < 30 && !(miss && hit); seed++)
+		{
+			Replay(seed);
+			if (StageScript.BannDataGet(1, Sector(WheelAngle())) == 0)
+			{
+				// Left while the loss is shown, the bet stays lost.
+				Do("tap Menu");
+				Assert.Equal(0, StageScript.CoinTotalGet());
+				miss = true;
+				continue;
+			}
+			int frames = 0;
+			for (; frames < 13 || Find("GetEffect").activeSelf; frames++)
+			{
+				Do("wait 0.0167");
+			}
+			long pay = StageScript.CoinTotalGet();
+			// Left during the banner, after it, or in the frame that credits the win, the win is paid once.
+			foreach (string wait in new[] { "wait 0.3", "wait " + (frames - 2) / 60f, "wait " + (frames - 1) / 60f })
+			{
+				Replay(seed);
+				Do(wait);
+				Assert.StartsWith("Scene: menu", Do("tap Menu"));
+				Assert.Equal(pay, StageScript.CoinTotalGet());
+			}
+			hit = true;
+		}
+		Assert.True(miss && hit);
 	}
 }
 

@@ -206,6 +206,7 @@ public class RouletteTests : Play
 				miss = true;
 				continue;
 			}
+			// The banner shows 0.2 s (12 frames) after the stop and goes when the win is credited.
 			int frames = 0;
 			for (; frames < 13 || Find("GetEffect").activeSelf; frames++)
 			{

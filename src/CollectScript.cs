@@ -46,7 +46,7 @@ public class CollectScript : MonoBehaviour {
       Vector2 itemPos = new Vector2(0, pos);
 
       // 配置
-      GameObject colObj = (GameObject)UnityEngine.Object.Instantiate(collPrefab, itemPos, Quaternion.AngleAxis(0, Vector3.forward));
+      GameObject colObj = UnityEngine.Object.Instantiate(collPrefab, itemPos, Quaternion.AngleAxis(0, Vector3.forward));
       colObj.transform.SetParent(collContent.transform, false);
       // The name is the 1-based collection ID. CollBuyDisp finds rows by this name and BuyClick
       // parses it back with int.Parse, so it must stay numeric.
@@ -93,7 +93,7 @@ public class CollectScript : MonoBehaviour {
       Vector2 effPos = new Vector2(0, pos);
 
       // 配置
-      GameObject effObj = (GameObject)UnityEngine.Object.Instantiate(effPrefab, effPos, Quaternion.AngleAxis(0, Vector3.forward));
+      GameObject effObj = UnityEngine.Object.Instantiate(effPrefab, effPos, Quaternion.AngleAxis(0, Vector3.forward));
       effObj.transform.SetParent(effContent.transform, false);
 
       int chkCnt = StageScript.EfctStatusGet( i + 1 );

@@ -88,7 +88,7 @@ public class GameScript : MonoBehaviour {
 
       // 配置
       Vector2 pos = new Vector2(x, y);
-      GameObject itemObj = (GameObject)UnityEngine.Object.Instantiate( godPrefab, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+      GameObject itemObj = UnityEngine.Object.Instantiate( godPrefab, pos, Quaternion.AngleAxis(0, Vector3.forward) );
       // Every card is named "1", and matching compares names, so any bottom card matches any top
       // card.
       itemObj.name = "1";
@@ -128,7 +128,7 @@ public class GameScript : MonoBehaviour {
 
       // 配置
       Vector2 pos = new Vector2(x, y);
-      GameObject itemObj = (GameObject)UnityEngine.Object.Instantiate( godPrefab, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+      GameObject itemObj = UnityEngine.Object.Instantiate( godPrefab, pos, Quaternion.AngleAxis(0, Vector3.forward) );
       itemObj.name = "1";
       itemObj.transform.SetParent(canvas.transform, false);
 
@@ -165,7 +165,7 @@ public class GameScript : MonoBehaviour {
     Vector2 pos = rt.anchoredPosition;
 
     // パーティクル配置
-    GameObject ptObj = (GameObject)UnityEngine.Object.Instantiate( selParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+    GameObject ptObj = UnityEngine.Object.Instantiate( selParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
     ptObj.transform.SetParent(canvas.transform, false);
 
     selPt = ptObj;
@@ -203,7 +203,7 @@ public class GameScript : MonoBehaviour {
           Vector2 pos = rt.anchoredPosition;
 
           // パーティクル配置
-          GameObject ptObj = (GameObject)UnityEngine.Object.Instantiate( godParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+          GameObject ptObj = UnityEngine.Object.Instantiate( godParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
           ptObj.transform.SetParent(canvas.transform, false);
           // The reveal effect removes itself after 3 seconds.
           UnityEngine.Object.Destroy( ptObj, 3 );
@@ -257,17 +257,17 @@ public class GameScript : MonoBehaviour {
     RectTransform rt = canvas.GetComponent<RectTransform>();
     Vector2 pos = rt.anchoredPosition;
 
-    GameObject sptObj1 = (GameObject)UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+    GameObject sptObj1 = UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
     sptObj1.transform.SetParent(canvas.transform, false);
     sparkPt[0] = sptObj1;
     // The delay applies only between the first and second sparks; the third follows at once.
     yield return new WaitForSeconds( 0.3f );
 
-    GameObject sptObj2 = (GameObject)UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+    GameObject sptObj2 = UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
     sptObj2.transform.SetParent(canvas.transform, false);
     sparkPt[1] = sptObj2;
 
-    GameObject sptObj3 = (GameObject)UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+    GameObject sptObj3 = UnityEngine.Object.Instantiate( sparkParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
     sptObj3.transform.SetParent(canvas.transform, false);
     sparkPt[2] = sptObj3;
 
@@ -319,7 +319,7 @@ public class GameScript : MonoBehaviour {
 
       // 配置
       Vector2 pos = new Vector2( cPos[i, 0], cPos[i, 1] );
-      GameObject ptObj = (GameObject)UnityEngine.Object.Instantiate( coinParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
+      GameObject ptObj = UnityEngine.Object.Instantiate( coinParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
 
       // tempMat refers to coinMaterial itself, so the texture is set on that one shared material
       // for all three systems.

@@ -593,7 +593,7 @@ public class RouletteScript : MonoBehaviour
         if (StageScript.ComboCountGet() >= 2)
         {
             // Example: combo 3, bet 1,000 and comboB 10 give 3 × 1,000 × 5 × 10 / 100 = 1,500.
-            long comboCoin = (long)StageScript.ComboCountGet() * (long)betCoin;
+            long comboCoin = (long)StageScript.ComboCountGet() * betCoin;
             long comboCoinS = (long)((comboCoin * 5) * (comboB / 100));
             getCoinFinal += comboCoinS;
         }

@@ -486,7 +486,7 @@ public class StageScript : MonoBehaviour {
 			// PlayerPrefs stores only 32-bit ints, so the long total is split into two halves.
 			// Example: 5,000,000,000 is saved as Coin_h 1 and Coin_l 705,032,704.
 			PlayerPrefs.SetInt("Coin_h",(int)( coinTotal >> 32 ));
-			PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & (long)0xffffffff ));
+			PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & 0xffffffff ));
 			bannSP = 0;
 			PlayerPrefs.SetInt("BannSP",bannSP);
 			rltCount = 0;
@@ -559,7 +559,7 @@ public class StageScript : MonoBehaviour {
 			}
 			coinTotal = 1303068605359680;
 			PlayerPrefs.SetInt("Coin_h",(int)( coinTotal >> 32 ));
-			PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & (long)0xffffffff ));
+			PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & 0xffffffff ));
 			bannSP = 77;
 			PlayerPrefs.SetInt("BannSP",bannSP);
 			rltCount = 1602;
@@ -1076,7 +1076,7 @@ public class StageScript : MonoBehaviour {
 			coinTotal = 999999999999999999;
 		}
 		PlayerPrefs.SetInt("Coin_h",(int)( coinTotal >> 32 ));
-		PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & (long)0xffffffff ));
+		PlayerPrefs.SetInt("Coin_l",(int)( coinTotal & 0xffffffff ));
 		PlayerPrefs.Save();
 	}
 	//--------------------------------------------------------------

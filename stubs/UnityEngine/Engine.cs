@@ -14,11 +14,6 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Instantiate<Object>(original, position, rotation);
-		}
-
 		// Copies a GameObject with its components and children. A RectTransform's anchoredPosition
 		// is its localPosition here, so the position lands in either one.
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object

@@ -165,7 +165,6 @@ public class CollectScript : MonoBehaviour {
     for( int i = 0; i < StageScript.CollMaxGet(); i++ ) {
 
       GameObject obj = collContent.transform.Find( (i + 1).ToString() ).gameObject;
-      Image i1 = obj.GetComponent<Image>();
 
       Image s1 = obj.transform.Find("Button").GetComponent<Image>();
       Text t1 = s1.transform.Find("Info").GetComponent<Text>();

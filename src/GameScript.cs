@@ -118,13 +118,11 @@ public class GameScript : MonoBehaviour {
     
     for( i = 0; i < 3; i++ ) {
 
-      int buf = i;
-
       // Reads viewObj, so ItemDraw must run after ViewDraw.
-      viewObj[buf].GetComponent<Image>().color = new Color(1f,1f,1f,0f);
+      viewObj[i].GetComponent<Image>().color = new Color(1f,1f,1f,0f);
 
-      float x = ItemPos[buf, 0];
-      float y = ItemPos[buf, 1];
+      float x = ItemPos[i, 0];
+      float y = ItemPos[i, 1];
 
       // 配置
       Vector2 pos = new Vector2(x, y);

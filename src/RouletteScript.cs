@@ -802,8 +802,7 @@ public class RouletteScript : MonoBehaviour
         go.transform.SetParent(userPanel.transform, false);
 
         //エフェクトの表示
-        ParticleSystem cello = go.GetComponent<ParticleSystem>();
-        cello.Play();                       //エフェクト表示
+        part.Play();                       //エフェクト表示
 
         // Half a second past the lifetime so the last particles can finish.
         Destroy(go, startTime + 0.5f);

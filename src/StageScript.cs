@@ -689,9 +689,7 @@ public class StageScript : MonoBehaviour {
 		int g = no / 10;
 		int grd = no % 10;
 
-		int sts = backStatus[g,grd];
-
-		return sts;
+		return backStatus[g,grd];
 	}
 
 	//--------------------------------------------------------------
@@ -702,9 +700,7 @@ public class StageScript : MonoBehaviour {
 		int g = no / 10;
 		int grd = no % 10;
 
-		int sts = wakuStatus[g,grd];
-
-		return sts;
+		return wakuStatus[g,grd];
 	}
 
 	//--------------------------------------------------------------
@@ -715,9 +711,7 @@ public class StageScript : MonoBehaviour {
 		int g = no / 10;
 		int grd = no % 10;
 
-		int sts = haneStatus[g,grd];
-
-		return sts;
+		return haneStatus[g,grd];
 	}
 
 	//--------------------------------------------------------------
@@ -726,27 +720,21 @@ public class StageScript : MonoBehaviour {
 	public static int BannStatusGet( int no ){
 		// Board numbers are 1-based, so board 1 is index 0. The collection and effect getters
 		// below follow the same rule.
-		int sts = bannStatus[no-1];
-
-		return sts;
+		return bannStatus[no-1];
 	}
 
 	//--------------------------------------------------------------
 	// 　 コレクト状況の取得
 	//--------------------------------------------------------------
 	public static int CollStatusGet( int no ){
-		int sts = collStatus[no-1];
-
-		return sts;
+		return collStatus[no-1];
 	}
 
 	//--------------------------------------------------------------
 	// 　 演出状況の取得
 	//--------------------------------------------------------------
 	public static int EfctStatusGet( int no ){
-		int sts = efctStatus[no-1];
-
-		return sts;
+		return efctStatus[no-1];
 	}
 
 	//--------------------------------------------------------------

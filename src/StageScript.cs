@@ -27,7 +27,7 @@ public class StageScript : MonoBehaviour {
 	private const int SP_BANN = 22;		//SP盤面の配列番号
 	/// <summary>
 	/// Frame and wing completion counters grow by this amount per finished group, and FullCompChk
-	/// divides them by 5. Change that divisor if this value changes.
+	/// divides them by it.
 	/// </summary>
 	private const int COMP_BNS= 5;		//完コンボーナス
 
@@ -512,8 +512,8 @@ public class StageScript : MonoBehaviour {
 			// 375 is the sum of every ADD value in backData: (3+5+7+10+20+30)×5.
 			backBonus = 375f;
 			PlayerPrefs.SetFloat("BackBonus",backBonus);
-			// 6 equals BACK_MAX, since backgrounds add 1 per completed group.
-			backComp = 6;
+			// Backgrounds add 1 per completed group.
+			backComp = BACK_MAX;
 			PlayerPrefs.SetInt("BackComp",backComp);
 			for( int i = 0; i < WAKU_MAX; i++ ){
 				for( int j = 0; j < GRADE_MAX; j++ ){
@@ -526,8 +526,7 @@ public class StageScript : MonoBehaviour {
 			// the same figure.
 			wakuBonus = 307.5f;
 			PlayerPrefs.SetFloat("WakuBonus",wakuBonus);
-			// 40 equals WAKU_MAX × COMP_BNS; the wing value is the same.
-			wakuComp = 40;
+			wakuComp = WAKU_MAX * COMP_BNS;
 			PlayerPrefs.SetInt("WakuComp",wakuComp);
 			for( int i = 0; i < HANE_MAX; i++ ){
 				for( int j = 0; j < GRADE_MAX; j++ ){
@@ -538,7 +537,7 @@ public class StageScript : MonoBehaviour {
 			haneSel = PlayerPrefs.GetInt("HaneSel", 0);
 			haneBonus = 307.5f;
 			PlayerPrefs.SetFloat("HaneBonus",haneBonus);
-			haneComp = 40;
+			haneComp = HANE_MAX * COMP_BNS;
 			PlayerPrefs.SetInt("HaneComp",haneComp);
 			for( int i = 0; i < BANN_MAX; i++ ){
 				// Index 20 stays buyable and every other board is owned.
@@ -1175,10 +1174,10 @@ public class StageScript : MonoBehaviour {
 	//--------------------------------------------------------------
 	public static bool FullCompChk(){
 		bool sts = false;
-		// Dividing frame and wing progress by 5 gives finished groups. Board 20, which is index
-		// 19, must also be owned.
+		// Dividing frame and wing progress by COMP_BNS gives finished groups. Board 20, which is
+		// index 19, must also be owned.
 		if( BackCompGet() == BACK_MAX &&
-			(WakuCompGet()/5) == WAKU_MAX && (HaneCompGet()/5) == HANE_MAX &&
+			(WakuCompGet()/COMP_BNS) == WAKU_MAX && (HaneCompGet()/COMP_BNS) == HANE_MAX &&
 			BannStatusGet(20) == 2
 		){
 			sts = true;

@@ -678,7 +678,7 @@ public class StageScript : MonoBehaviour {
 	}
 
 	//--------------------------------------------------------------
-	// 　 背景获得状況の取得
+	// 　 背景獲得状況の取得
 	//--------------------------------------------------------------
 	public static int BackStatusGet( int no ){
 		// Item numbers are group×10 + grade + 11. For example, 23 becomes 12, which is group 1,
@@ -692,7 +692,7 @@ public class StageScript : MonoBehaviour {
 	}
 
 	//--------------------------------------------------------------
-	// 　 枠获得状況の取得
+	// 　 枠獲得状況の取得
 	//--------------------------------------------------------------
 	public static int WakuStatusGet( int no ){
 		no -= 11;
@@ -703,7 +703,7 @@ public class StageScript : MonoBehaviour {
 	}
 
 	//--------------------------------------------------------------
-	// 　 羽获得状況の取得
+	// 　 羽獲得状況の取得
 	//--------------------------------------------------------------
 	public static int HaneStatusGet( int no ){
 		no -= 11;
@@ -714,7 +714,7 @@ public class StageScript : MonoBehaviour {
 	}
 
 	//--------------------------------------------------------------
-	// 　 盤面获得状況の取得
+	// 　 盤面獲得状況の取得
 	//--------------------------------------------------------------
 	public static int BannStatusGet( int no ){
 		// Board numbers are 1-based, so board 1 is index 0. The collection and effect getters

@@ -708,8 +708,8 @@ public class RouletteScript : MonoBehaviour
         //コインパーティクル発動
 
         //ユーザコイン所持テキストの場所
-        RectTransform rtTest = userCoinText.GetComponent<RectTransform>();
-        Vector2 posTest = rtTest.anchoredPosition;
+        RectTransform rt = userCoinText.GetComponent<RectTransform>();
+        Vector2 pos = rt.anchoredPosition;
 
         GameObject go;
         if (sel == 0)       //通常コインだったら
@@ -719,7 +719,7 @@ public class RouletteScript : MonoBehaviour
 
             // anchoredPosition is passed as the position, and SetParent below with
             // worldPositionStays false keeps it as the local position under userPanel.
-            go = Instantiate(coinParticle[0], posTest, Quaternion.AngleAxis(0, Vector3.forward));
+            go = Instantiate(coinParticle[0], pos, Quaternion.AngleAxis(0, Vector3.forward));
             // This is the shared coinMaterial, not a copy, so setting its texture changes every
             // renderer that uses it.
             Material material = coinMaterial;
@@ -733,7 +733,7 @@ public class RouletteScript : MonoBehaviour
             SoundScript.Coin_Start(1);
 
             // coinParticle needs three entries: normal, rare, and numbers from 32 up.
-            go = Instantiate(coinParticle[2], posTest, Quaternion.AngleAxis(0, Vector3.forward));
+            go = Instantiate(coinParticle[2], pos, Quaternion.AngleAxis(0, Vector3.forward));
             Material material = coinMaterial;
             Texture2D texture = Resources.Load<Texture2D>("Stripes/Collect/"+sel);
             material.mainTexture = texture;
@@ -744,7 +744,7 @@ public class RouletteScript : MonoBehaviour
             //レアコインパーティクル
             SoundScript.Coin_Start(1);
 
-            go = Instantiate(coinParticle[1], posTest, Quaternion.AngleAxis(0, Vector3.forward));
+            go = Instantiate(coinParticle[1], pos, Quaternion.AngleAxis(0, Vector3.forward));
             Material material = coinMaterial;
             Texture2D texture = Resources.Load<Texture2D>("Stripes/Collect/" + sel);
             material.mainTexture = texture;

@@ -319,12 +319,11 @@ public class GameScript : MonoBehaviour {
       Vector2 pos = new Vector2( cPos[i, 0], cPos[i, 1] );
       GameObject ptObj = UnityEngine.Object.Instantiate( coinParticle, pos, Quaternion.AngleAxis(0, Vector3.forward) );
 
-      // tempMat refers to coinMaterial itself, so the texture is set on that one shared material
-      // for all three systems.
-      Material tempMat = coinMaterial;
+      // coinMaterial is not copied, so the texture is set on that one shared material for all
+      // three systems.
       Texture2D tempTx = Resources.Load<Texture2D>("Stripes/Collect/coin");
-      tempMat.mainTexture = tempTx;
-      ptObj.GetComponent<ParticleSystemRenderer>().material = tempMat;
+      coinMaterial.mainTexture = tempTx;
+      ptObj.GetComponent<ParticleSystemRenderer>().material = coinMaterial;
 
       var Tmain = ptObj.GetComponent<ParticleSystem>().main;
       Tmain.maxParticles = 1500;

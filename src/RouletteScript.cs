@@ -722,10 +722,9 @@ public class RouletteScript : MonoBehaviour
             go = Instantiate(coinParticle[0], pos, Quaternion.AngleAxis(0, Vector3.forward));
             // This is the shared coinMaterial, not a copy, so setting its texture changes every
             // renderer that uses it.
-            Material material = coinMaterial;
             Texture2D texture = Resources.Load<Texture2D>("Stripes/Collect/coin");
-            material.mainTexture = texture;
-            go.GetComponent<Renderer>().material = material;
+            coinMaterial.mainTexture = texture;
+            go.GetComponent<Renderer>().material = coinMaterial;
         }
         else if (sel>=32)        //レインボーC以上だったら
         {
@@ -734,10 +733,9 @@ public class RouletteScript : MonoBehaviour
 
             // coinParticle needs three entries: normal, rare, and numbers from 32 up.
             go = Instantiate(coinParticle[2], pos, Quaternion.AngleAxis(0, Vector3.forward));
-            Material material = coinMaterial;
             Texture2D texture = Resources.Load<Texture2D>("Stripes/Collect/"+sel);
-            material.mainTexture = texture;
-            go.GetComponent<Renderer>().material = material;
+            coinMaterial.mainTexture = texture;
+            go.GetComponent<Renderer>().material = coinMaterial;
         }
         else        //レインボーC未満だったら
         {
@@ -745,10 +743,9 @@ public class RouletteScript : MonoBehaviour
             SoundScript.Coin_Start(1);
 
             go = Instantiate(coinParticle[1], pos, Quaternion.AngleAxis(0, Vector3.forward));
-            Material material = coinMaterial;
             Texture2D texture = Resources.Load<Texture2D>("Stripes/Collect/" + sel);
-            material.mainTexture = texture;
-            go.GetComponent<Renderer>().material = material;
+            coinMaterial.mainTexture = texture;
+            go.GetComponent<Renderer>().material = coinMaterial;
         }
 
         //パーティクルの量（最大数）を変更する
